@@ -8,8 +8,8 @@
         public WinningPatternType winPatternType;
         public Image cardPreview;
         /// <summary>
-        /// Static and filled from Resources/Card_Patterns by LoadWinPatternsFromResource. It must
-        /// be loaded before the object is enabled, because OnEnable starts cycling at once.
+        /// Static and filled from Resources/Card_Patterns by LoadWinPatternsFromResource, which
+        /// OnEnable calls before the cycling starts.
         /// </summary>
         public static Sprite[] startSprits;
         private Text bingoRemainShower;
@@ -30,6 +30,7 @@
     {
         // Unity stops coroutines when the object is disabled, so each enable starts one fresh
         // sequence from the first sprite.
+        LoadWinPatternsFromResource();
         StartPatternSequence();
     }
 

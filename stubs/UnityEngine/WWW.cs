@@ -1,0 +1,45 @@
+// Stand-in for the Unity engine (not Unity's code): WWW, a real HTTP GET through .NET's HttpClient,
+// so HttpClient.DefaultProxy (and the standard proxy variables) apply.
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+using UnityEngine.Networking;
+
+namespace UnityEngine
+{
+    public class WWW
+    {
+        readonly Task<string> request;
+
+        public WWW(string url)
+        {
+            request = UnityWebRequest.Get(url);
+        }
+
+        /// <summary>
+        /// Null on success, else what failed. Reading it waits for the answer, so a coroutine that
+        /// yields the request resumes on the next frame with it done.
+        /// </summary>
+        public string error => request.Result;
+    }
+}
+
+namespace UnityEngine.Networking
+{
+    public class UnityWebRequest
+    {
+        internal static async Task<string> Get(string url)
+        {
+            try
+            {
+                using (var client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) })
+                using (HttpResponseMessage response = await client.GetAsync(url))
+                    return response.IsSuccessStatusCode ? null : (int)response.StatusCode + " " + response.ReasonPhrase;
+            }
+            catch (Exception e)
+            {
+                return e.Message;
+            }
+        }
+    }
+}
