@@ -9,7 +9,6 @@ public class AutoDaubTests : GameTest
 
     void Open(int nCards)
     {
-        CardSelection.noOfCardSelected = nCards;
         Load("cardSelection", () =>
         {
             var panel = new GameObject("auto daub");
@@ -27,6 +26,8 @@ public class AutoDaubTests : GameTest
             daub.iappanel.AddComponent<InAppPurchaseManager>().gemsText = Make<Text>("gems");
         });
         Assert.False(daub.autoDaubPanel.activeSelf);
+        // Enabling the panel shows the counts for the cards selected since.
+        CardSelection.noOfCardSelected = nCards;
         AutoDaubManager.ActivateAutoDaubPanel();
     }
 
@@ -37,16 +38,18 @@ public class AutoDaubTests : GameTest
     {
         Open(4);
         Assert.Equal(new[] { "3", "4", "6", "8" }, Shown());
-        daub.IncreaseAutoDaubCards();
         daub.DecreaseAutoDaubCards();
         Assert.Equal(new[] { "2", "4", "4", "8" }, Shown());
+        daub.IncreaseAutoDaubCards();
+        daub.IncreaseAutoDaubCards();
+        Assert.Equal(new[] { "3", "4", "6", "8" }, Shown());
 
         MasterDataSaver.nGems = 10;
         daub.PlayWithAutoDaud();
         Host.Run(0);
 
-        Assert.Equal(6, MasterDataSaver.nGems);
-        Assert.Equal(6, PlayerPrefs.GetInt("nGems"));
+        Assert.Equal(4, MasterDataSaver.nGems);
+        Assert.Equal(4, PlayerPrefs.GetInt("nGems"));
         Assert.Equal("loadingGui", Application.loadedLevelName);
     }
 
