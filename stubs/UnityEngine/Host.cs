@@ -27,13 +27,13 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Steps frames of frameTime until seconds have passed; at least one.
+        /// Steps frames of 1/16 s until seconds have passed; at least one.
         /// </summary>
-        public static void Run(float seconds, float frameTime = 1f / 16)
+        public static void Run(float seconds)
         {
             float end = Time.time + seconds;
             do
-                Frame(frameTime);
+                Frame(1f / 16);
             while (Time.time < end);
         }
 
