@@ -178,7 +178,7 @@ public class CardSelection : MonoBehaviour {
     IEnumerator CheckInternetConnection(Action<bool> action)
     {
         // Any response without an error counts as connected.
-        WWW www = new WWW("http://google.com");
+        using WWW www = new WWW("http://google.com");
         yield return www;
         if (www.error != null)
         {

@@ -34,7 +34,7 @@ public class InternetConnectionCheck : MonoBehaviour
 	/// </summary>
 	IEnumerator CheckInternetConnection(Action<bool> action)
 	{
-		WWW www = new WWW("http://google.com");
+		using WWW www = new WWW("http://google.com");
 		yield return www;
 		if (www.error != null)
 		{

@@ -4,7 +4,7 @@ public class countDownTimer4bingo : MonoBehaviour {
 	
 	private int seconds;
 	
-	private int startTime;
+	private float startTime;
 
 	public AudioClip clip;
 
@@ -38,7 +38,7 @@ public class countDownTimer4bingo : MonoBehaviour {
 	{
 		numberSound=BallMovementManager.numberSound;
 		countDownTxt.text=string.Empty;
-		startTime = (int)Time.time;
+		startTime = Time.time;
 		iswaiting=false;
 
 		StartSizeLerping();
@@ -51,9 +51,9 @@ public class countDownTimer4bingo : MonoBehaviour {
 		timeStartedSizeLerping = Time.time;
 		startSize = textToScale.transform.localScale;
 		// The text grows by 0.2 in x and y, then shrinks back once multiplier flips. For example,
-		// a scale of 1 reaches 1.2 over 8 s and returns to 1.0 over the next 8 s. The z value
-		// comes from transform.position.
-		endSize=new Vector3(textToScale.transform.localScale.x+(kk*multiplier),textToScale.transform.localScale.y+(kk*multiplier),transform.position.z);
+		// a scale of 1 reaches 1.2 over 8 s and returns to 1.0 over the next 8 s. The z scale
+		// stays as it is.
+		endSize=new Vector3(textToScale.transform.localScale.x+(kk*multiplier),textToScale.transform.localScale.y+(kk*multiplier),textToScale.transform.localScale.z);
 		
 	}
 
@@ -95,7 +95,7 @@ public class countDownTimer4bingo : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		playTime=(int)Time.time-startTime;
+		playTime=(int)(Time.time-startTime);
 		seconds=(int)(playTime%60f);
 		// onIndex is forced to 0 on every frame of the countdown.
 		BallMovementManager.onIndex = 0;

@@ -36,7 +36,7 @@ public class masterSdkClass : MonoBehaviour
     {
         while (true)
         {
-            WWW www = new WWW("http://google.com");
+            using WWW www = new WWW("http://google.com");
             yield return www;
             if (www.error == null)
             {

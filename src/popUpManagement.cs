@@ -20,8 +20,8 @@ public class popUpManagement : MonoBehaviour {
 	}
 	public void hideThePanel()
 	{
-		// When both clips are set, the close sound is replaced by the shared open clip.
-		if(openPopUpSoundClip!=null && popupActiveAudio!=null)
+		// Only a popup without a close clip of its own takes the shared open clip.
+		if(openPopUpSoundClip!=null && closeSoundClip==null && popupActiveAudio!=null)
 		{
 			closeSoundClip=popupActiveAudio;
 		}
@@ -48,7 +48,7 @@ public class popUpManagement : MonoBehaviour {
 	{
 		if(openPopUpSoundClip!=null && popupActiveAudio!=null)
 		{
-			// This uses the same shared clip rule as hideThePanel.
+			// A popup with an open clip of its own plays the shared open clip.
 			openPopUpSoundClip=popupActiveAudio;
 		}
 		if(gameAudioMangement.playSoundEffects && openPopUpSoundClip!=null)

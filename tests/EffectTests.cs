@@ -127,9 +127,9 @@ public class EffectTests : GameTest
             timer.countDownTxt = Make<Text>("count");
         });
         timer.StartCountDown();
-        Host.Run(0);
+        Host.Run(0.875f);
         Assert.Equal("00:05", timer.countDownTxt.text);
-        Host.Run(4.3f);
+        Host.Run(3.5f);
         Assert.Equal("00:01", timer.countDownTxt.text);
         Assert.True(timer.gameObject.activeSelf);
         Host.Run(0.6f);
@@ -148,10 +148,13 @@ public class EffectTests : GameTest
         });
         Assert.Equal("00:05", timer.countDownTxt.text);
         BallMovementManager.onIndex = 7;
-        Host.Run(2);
+        Host.Run(0.875f);
+        Assert.Equal("00:05", timer.countDownTxt.text);
+        Host.Run(1.125f);
         Assert.Equal("00:03", timer.countDownTxt.text);
         Assert.Equal(0, BallMovementManager.onIndex);
         Assert.InRange(timer.textToScale.transform.localScale.x, 1.04f, 1.06f);
+        Assert.Equal(1f, timer.textToScale.transform.localScale.z);
 
         Host.Run(3);
         Assert.Equal("playScene_4card", Application.loadedLevelName);
@@ -182,7 +185,7 @@ public class EffectTests : GameTest
         Assert.Equal("PlayClipAtPoint open", Host.log.Last());
 
         popup.hideThePanel();
-        Assert.Equal(new[] { "PlayClipAtPoint open", "panel Animator trigger off" }, Host.log.TakeLast(2));
+        Assert.Equal(new[] { "PlayClipAtPoint close", "panel Animator trigger off" }, Host.log.TakeLast(2));
         Assert.True(popup.popUpPanel.activeSelf);
         Host.Run(0.5f);
         Assert.False(popup.popUpPanel.activeSelf);
