@@ -62,10 +62,10 @@ public class CardSelection : MonoBehaviour {
         {
             BG.sprite = bgSprite;
         }
-        Sprite clockSprite = collectionPopUpScript.GetFloaterSprite(city);
-        if (clockSprite != null)
+        Sprite floaterSprite = collectionPopUpScript.GetFloaterSprite(city);
+        if (floaterSprite != null)
         {
-            floater.sprite = clockSprite;
+            floater.sprite = floaterSprite;
         }
     }
 	// Use this for initialization

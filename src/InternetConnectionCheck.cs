@@ -48,7 +48,7 @@ public class InternetConnectionCheck : MonoBehaviour
 	private void PingStart()
     {
     }
-    static void fo(bool isConnected)
+    static void LogConnectionResult(bool isConnected)
     {
         if (isConnected)
         {

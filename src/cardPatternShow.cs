@@ -36,10 +36,10 @@
 
     public void StartPatternSequence()
     {
-        StartCoroutine(Example());
+        StartCoroutine(PatternSequence());
     }
 
-    IEnumerator Example()
+    IEnumerator PatternSequence()
         {
             int i = 0;
             while (true)

@@ -24,7 +24,7 @@ public class countDownTimer4bingo : MonoBehaviour {
 
 	Vector3 startSize;
 	Vector3 endSize;
-	float kk=0.2f;
+	float sizeLerpAmount=0.2f;
 	int multiplier=1;
 
 	bool isSizeLerping=false;
@@ -53,7 +53,7 @@ public class countDownTimer4bingo : MonoBehaviour {
 		// The text grows by 0.2 in x and y, then shrinks back once multiplier flips. For example,
 		// a scale of 1 reaches 1.2 over 8 s and returns to 1.0 over the next 8 s. The z scale
 		// stays as it is.
-		endSize=new Vector3(textToScale.transform.localScale.x+(kk*multiplier),textToScale.transform.localScale.y+(kk*multiplier),textToScale.transform.localScale.z);
+		endSize=new Vector3(textToScale.transform.localScale.x+(sizeLerpAmount*multiplier),textToScale.transform.localScale.y+(sizeLerpAmount*multiplier),textToScale.transform.localScale.z);
 		
 	}
 
