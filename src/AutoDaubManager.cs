@@ -151,8 +151,7 @@ public class AutoDaubManager : MonoBehaviour {
     int CalculateGemCost()
     {
         // 2 gems per auto-daubed card.
-        int cost = toAutoDaub * 2;
-        return cost;
+        return toAutoDaub * 2;
     }
     void UpdateText()
     {

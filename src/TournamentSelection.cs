@@ -27,21 +27,11 @@ public class TournamentSelection : MonoBehaviour {
 		tournamentPanel.SetActive(false);
 		leaderboard.SetActive(false);
 
-		UnityEngine.Events.UnityAction btnFunc = () =>
-		{
-			OnClickTournamentBtn();
-		};
-
 		// Listeners are added in code, on top of any set in the Inspector. Start runs once per
 		// instance, so each one is added once.
-		tournamentBtn.onClick.AddListener(btnFunc);
+		tournamentBtn.onClick.AddListener(OnClickTournamentBtn);
 
-		UnityEngine.Events.UnityAction btnFunc1 = () =>
-		{
-			OnClickTournamentBackBtn();
-		};
-		
-		tournamentBackBtn.onClick.AddListener(btnFunc1);
+		tournamentBackBtn.onClick.AddListener(OnClickTournamentBackBtn);
 	}
 	
 	public void ShowLeaderboard()

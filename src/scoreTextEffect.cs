@@ -14,8 +14,8 @@ public class scoreTextEffect : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		GameObject  newTxtObj= (GameObject)Instantiate(txtPreFab);
-		GameObject[] mainCanvus = (GameObject.FindGameObjectsWithTag("canvasMain"));
+		GameObject  newTxtObj= Instantiate(txtPreFab);
+		GameObject[] mainCanvus = GameObject.FindGameObjectsWithTag("canvasMain");
 		// Needs at least one object tagged canvasMain. The first one found becomes the parent.
 		newTxtObj.transform.parent=mainCanvus[0].transform;
 
@@ -24,7 +24,7 @@ public class scoreTextEffect : MonoBehaviour {
 		txtLable= newTxtObj.GetComponent<Text>();
 		txtLable.text=scoretoShow.ToString();
 
-		RectTransform rectTran=(RectTransform)newTxtObj.GetComponent(typeof(RectTransform));
+		RectTransform rectTran=newTxtObj.GetComponent<RectTransform>();
 		// Setting transform.parent keeps the world scale, which changes localScale, so it is reset
 		// to 1 here.
 		rectTran.localScale=new Vector3(1f,1f,1f);

@@ -110,7 +110,7 @@ public class simulatorScript : MonoBehaviour
     public void StartSimulationAsGuest()
     {
         isSimulating = true;
-        LobbyController controller = (LobbyController)FindObjectOfType(typeof(LobbyController));
+        LobbyController controller = FindObjectOfType<LobbyController>();
         controller.LoadScene("levelSelectionScene");
     }
 
@@ -130,7 +130,7 @@ public class simulatorScript : MonoBehaviour
         GameObject[] mainCanvases = GameObject.FindGameObjectsWithTag("canvasMain");
         if (mainCanvases.Length > 0)
         {
-            CardSelection controller = (CardSelection)FindObjectOfType(typeof(CardSelection));
+            CardSelection controller = FindObjectOfType<CardSelection>();
             controller.OnClickCardBtn(GetRandomUnlockedCards());
         }
     }
@@ -145,10 +145,9 @@ public class simulatorScript : MonoBehaviour
     IEnumerator part5_summeryScene2()
     {
         yield return new WaitForSeconds(3f);
-        SummaryUI summaryUI = (SummaryUI)FindObjectOfType(typeof(SummaryUI));
+        SummaryUI summaryUI = FindObjectOfType<SummaryUI>();
         // The chest steps only run when the continue click returns true.
-        bool temp = summaryUI.OnClickSummaryContinueBtn();
-        if (temp == true)
+        if (summaryUI.OnClickSummaryContinueBtn())
         {
             yield return new WaitForSeconds(1f);
             summaryUI.OnClickChestOpenBtn(null);
@@ -217,7 +216,7 @@ public class simulatorScript : MonoBehaviour
 
     IEnumerator SlideRooms(int roomIndex)
     {
-        ScrollSystem4LevelUnlock ss = (ScrollSystem4LevelUnlock)FindObjectOfType(typeof(ScrollSystem4LevelUnlock));
+        ScrollSystem4LevelUnlock ss = FindObjectOfType<ScrollSystem4LevelUnlock>();
         // Only the screens past curRoomIdx are slid. If roomIndex is not above it, Play is pressed
         // after 1.5 s with no sliding.
         for(int i = curRoomIdx; i < roomIndex; ++i )
